@@ -179,4 +179,13 @@ namespace NorreTra {
         [System.Runtime.InteropServices.DispIdAttribute(54)]
         void StartGuillotine();
     }
+    
+    /// <summary>
+    /// The CoClass interface: callers write new Cut2DX(), and the runtime creates a Cut2DXClass.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("8F0B32C2-F6F0-11D9-9D7E-0030843F15E6")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(NorreTra.Cut2DXClass))]
+    public interface Cut2DX : NorreTra.ICut2DX, NorreTra.ICut2DXEvents_Event {
+    }
 }

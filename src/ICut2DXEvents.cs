@@ -7,6 +7,25 @@ namespace NorreTra {
     
     [ComVisibleAttribute(false)]
     public delegate void ICut2DXEvents_OnIterationEventHandler();
+    
+    /// <summary>
+    /// The four members are plain methods because C# lets no plain method implement an
+    /// interface event. ComEventInterfaceAttribute names the provider that the runtime creates
+    /// with the COM object and forwards these calls to.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(NorreTra.ICut2DXEvents), typeof(NorreTra.ICut2DXEvents_EventProvider))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    public interface ICut2DXEvents_Event {
+        
+        void add_OnFinish(NorreTra.ICut2DXEvents_OnFinishEventHandler handler);
+        
+        void remove_OnFinish(NorreTra.ICut2DXEvents_OnFinishEventHandler handler);
+        
+        void add_OnIteration(NorreTra.ICut2DXEvents_OnIterationEventHandler handler);
+        
+        void remove_OnIteration(NorreTra.ICut2DXEvents_OnIterationEventHandler handler);
+    }
 
     /// <summary>
     /// The flags value 4096 is FDispatchable alone. The component raises these events through

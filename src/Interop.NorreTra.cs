@@ -227,6 +227,32 @@ namespace NorreTra {
         }
         
         /// <summary>
+        /// Unadvises every sink still in the list and releases the connection point; no exception
+        /// escapes it.
+        /// </summary>
+        public void Finalize() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint != null)) {
+                    int iSink = 0;
+                    int nSinkHelpers = this.m_aEventSinkHelpers.Count;
+                    for (
+                    ; (iSink < nSinkHelpers); 
+                    iSink = (iSink + 1)) {
+                        NorreTra.ICut2DXEvents_SinkHelper tempSinkHelper = ((NorreTra.ICut2DXEvents_SinkHelper)(this.m_aEventSinkHelpers[iSink]));
+                        this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception ) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
         /// Runs the finalizer logic at once and then suppresses the later finalizer call, so the
         /// cleanup is not repeated by the garbage collector.
         /// </summary>
@@ -597,5 +623,17 @@ namespace NorreTra {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(54)]
         public virtual extern void StartGuillotine();
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnFinish(NorreTra.ICut2DXEvents_OnFinishEventHandler handler);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnFinish(NorreTra.ICut2DXEvents_OnFinishEventHandler handler);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnIteration(NorreTra.ICut2DXEvents_OnIterationEventHandler handler);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnIteration(NorreTra.ICut2DXEvents_OnIterationEventHandler handler);
     }
 }
