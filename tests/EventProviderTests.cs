@@ -35,6 +35,8 @@ public class EventProviderTests : IDisposable {
         Assert.Equal((1, 1), Run());
         events.remove_OnFinish(First);
         Assert.Equal((0, 1), Run());
+        events.remove_OnFinish(Second);
+        Assert.Equal((0, 0), Run());
     }
 
     [Fact]
