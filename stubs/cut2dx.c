@@ -143,6 +143,8 @@ static void raiseEvent(Obj *o, int slot) {
 /* ---- Automatic layout ---- */
 
 static int overlaps(Rect a, Rect b) { return a.tx < b.bx && b.tx < a.bx && a.ty < b.by && b.ty < a.by; }
+static int holdsInside(Rect r, int x, int y) { return r.tx < x && x < r.bx && r.ty < y && y < r.by; }
+static int isAcross(Cut c) { return c.r.ty == c.r.by; }
 
 static HRESULT start(Obj *o) {
     int x = 0;
@@ -381,7 +383,7 @@ static HRESULT addCut(Obj *o, int x, int y, int cutType, int thickness,
     *cut = *wasteRemoved = *waste1 = *waste2 = -1;
     for (int k = 0; k < l->nWaste; k++) {
         Rect w = l->waste[k];
-        if (!(w.tx < x && x < w.bx && w.ty < y && y < w.by) || l->nCuts == MAXN) continue;
+        if (!holdsInside(w, x, y) || l->nCuts == MAXN) continue;
         Rect line = cutType == 0 ? (Rect){ w.tx, y, w.bx, y } : (Rect){ x, w.ty, x, w.by };
         Rect before = cutType == 0 ? (Rect){ w.tx, w.ty, w.bx, y } : (Rect){ w.tx, w.ty, x, w.by };
         Rect after = cutType == 0 ? (Rect){ w.tx, y + thickness, w.bx, w.by } : (Rect){ x + thickness, w.ty, w.bx, w.by };
@@ -409,7 +411,7 @@ static HRESULT removeCutByHand(Obj *o, int i, int *removed1, int *removed2, int 
     if (!IN_LIST(i, l->nCuts)) return E_INVALIDARG;
     *removed1 = *removed2 = *inserted = -1;
     Cut c = l->cuts[i];
-    int across = c.r.ty == c.r.by;
+    int across = isAcross(c);
     for (int a = 0; a < l->nWaste; a++) {
         for (int b = 0; b < l->nWaste; b++) {
             Rect wa = l->waste[a], wb = l->waste[b];
@@ -448,9 +450,9 @@ static HRESULT removeUselessCuts(Obj *o) {
 }
 
 /* Where a cut lies: its line (the y of a cut across, the x of one along) and its span on it. */
-static int lineOf(Cut c) { return c.r.ty == c.r.by ? c.r.ty : c.r.tx; }
-static int spanStart(Cut c) { return c.r.ty == c.r.by ? c.r.tx : c.r.ty; }
-static int spanEnd(Cut c) { return c.r.ty == c.r.by ? c.r.bx : c.r.by; }
+static int lineOf(Cut c) { return isAcross(c) ? c.r.ty : c.r.tx; }
+static int spanStart(Cut c) { return isAcross(c) ? c.r.tx : c.r.ty; }
+static int spanEnd(Cut c) { return isAcross(c) ? c.r.bx : c.r.by; }
 
 static HRESULT glueCuts(Obj *o, int i1, int i2, int i3, int *new1, int *new2, int *new3, int *allow) {
     Layout *l = &o->l;
@@ -459,30 +461,28 @@ static HRESULT glueCuts(Obj *o, int i1, int i2, int i3, int *new1, int *new2, in
     *new1 = *new2 = *new3 = -1;
     *allow = 0;
     Cut first = l->cuts[idx[0]];
-    int across = first.r.ty == first.r.by, start = spanStart(first), end = spanEnd(first);
+    int across = isAcross(first), start = spanStart(first), end = spanEnd(first), joined = 1;
     for (int k = 1; k < n; k++) {
         Cut c = l->cuts[idx[k]];
-        if ((c.r.ty == c.r.by) != across || lineOf(c) != lineOf(first) || c.thickness != first.thickness) return S_OK;
+        if (isAcross(c) != across || lineOf(c) != lineOf(first) || c.thickness != first.thickness) return S_OK;
     }
     /* Grow the span from the first cut while another given cut starts where it ends or ends where it starts. */
-    for (int joined = 1, grew = 1; grew; ) {
+    for (int grew = 1; grew; ) {
         grew = 0;
         for (int k = 1; k < n; k++) {
             Cut c = l->cuts[idx[k]];
             if (spanStart(c) == end && !(joined & 1 << k)) { end = spanEnd(c); joined |= 1 << k; grew = 1; }
             else if (spanEnd(c) == start && !(joined & 1 << k)) { start = spanStart(c); joined |= 1 << k; grew = 1; }
         }
-        if (joined == (1 << n) - 1) {
-            for (int a = 0; a < n; a++)
-                for (int b = a + 1; b < n; b++)
-                    if (idx[b] > idx[a]) { int t = idx[a]; idx[a] = idx[b]; idx[b] = t; }
-            for (int k = 0; k < n; k++) removeCut(l, idx[k]);
-            Rect r = across ? (Rect){ start, first.r.ty, end, first.r.ty } : (Rect){ first.r.tx, start, first.r.tx, end };
-            *new1 = appendCut(l, r, first.thickness);
-            *allow = 1;
-            return S_OK;
-        }
     }
+    if (joined != (1 << n) - 1) return S_OK;
+    for (int a = 0; a < n; a++)
+        for (int b = a + 1; b < n; b++)
+            if (idx[b] > idx[a]) { int t = idx[a]; idx[a] = idx[b]; idx[b] = t; }
+    for (int k = 0; k < n; k++) removeCut(l, idx[k]);
+    Rect r = across ? (Rect){ start, first.r.ty, end, first.r.ty } : (Rect){ first.r.tx, start, first.r.tx, end };
+    *new1 = appendCut(l, r, first.thickness);
+    *allow = 1;
     return S_OK;
 }
 
@@ -509,9 +509,8 @@ static HRESULT switchCutOrientation(Obj *o, int i, int x, int y, int *allow) {
     *allow = 0;
     removeCutByHand(o, i, &a, &b, &union_);
     if (union_ >= 0) {
-        Rect u = o->l.waste[union_];
-        if (u.tx < x && x < u.bx && u.ty < y && y < u.by)
-            addCut(o, x, y, c.r.ty == c.r.by ? 1 : 0, c.thickness, allow, &a, &b, &d, &e);
+        if (holdsInside(o->l.waste[union_], x, y))
+            addCut(o, x, y, isAcross(c) ? 1 : 0, c.thickness, allow, &a, &b, &d, &e);
     }
     if (!*allow) o->l = saved;
     return S_OK;
