@@ -4,12 +4,11 @@ namespace NorreTra {
     
     
     /// <summary>
-    /// The flags value 4160 combines TypeLibTypeFlags.FDual (64) and FDispatchable (4096), so this
-    /// interface can be called through its vtable or late-bound through IDispatch. With no
-    /// InterfaceType attribute, the runtime treats it as dual. Early-bound calls then go by
-    /// declaration order, not by DispId.
+    /// The interface is dual and dispatchable: it can be called through its vtable or late-bound
+    /// through IDispatch. With no InterfaceType attribute, the runtime treats it as dual.
+    /// Early-bound calls then go by declaration order, not by DispId.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Runtime.InteropServices.TypeLibTypeFlags)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable))]
     [System.Runtime.InteropServices.GuidAttribute("8F0B32C2-F6F0-11D9-9D7E-0030843F15E6")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface ICut2DX {

@@ -28,11 +28,10 @@ namespace NorreTra {
     }
 
     /// <summary>
-    /// The flags value 4096 is FDispatchable alone. The component raises these events through
-    /// IDispatch::Invoke by DispId, so only the DispIds must match here and declaration order does
-    /// not matter.
+    /// The component raises these events through IDispatch::Invoke by DispId, so only the DispIds
+    /// must match here and declaration order does not matter.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Runtime.InteropServices.TypeLibTypeFlags)(4096)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.GuidAttribute("8F0B32C4-F6F0-11D9-9D7E-0030843F15E6")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
