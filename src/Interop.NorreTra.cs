@@ -56,28 +56,10 @@ namespace NorreTra {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
-            System.Guid tempGUID = new System.Guid(new byte[] {
-                        196,
-                        50,
-                        11,
-                        143,
-                        240,
-                        246,
-                        217,
-                        17,
-                        157,
-                        126,
-                        0,
-                        48,
-                        132,
-                        63,
-                        21,
-                        230});
+            System.Guid tempGUID = typeof(NorreTra.ICut2DXEvents).GUID;
             // Asks the source object for the connection point of the event interface identified by
             // this GUID; the result is stored as the shared point for every sink.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
-            this.m_ConnectionPoint = tempConnectionPoint;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out this.m_ConnectionPoint);
             // A fresh list is created each time Init runs, so sinks from before the last full
             // removal are never kept.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -95,11 +77,9 @@ namespace NorreTra {
                     this.Init();
                 }
                 NorreTra.ICut2DXEvents_SinkHelper tempSinkHelper = new NorreTra.ICut2DXEvents_SinkHelper();
-                int tempCookie = 0;
                 // Each handler gets its own sink and its own Advise cookie; the cookie is stored
                 // so remove can Unadvise exactly this sink later.
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
-                tempSinkHelper.m_dwCookie = tempCookie;
+                this.m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
                 // The handler is assigned after Advise, so a callback arriving between the two
                 // finds a null delegate and is dropped without a call.
                 tempSinkHelper.m_OnFinishDelegate = handler;
@@ -163,11 +143,9 @@ namespace NorreTra {
                     this.Init();
                 }
                 NorreTra.ICut2DXEvents_SinkHelper tempSinkHelper = new NorreTra.ICut2DXEvents_SinkHelper();
-                int tempCookie = 0;
                 // Each handler gets its own sink and its own Advise cookie; the cookie is stored
                 // so remove can Unadvise exactly this sink later.
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
-                tempSinkHelper.m_dwCookie = tempCookie;
+                this.m_ConnectionPoint.Advise(tempSinkHelper, out tempSinkHelper.m_dwCookie);
                 // The handler is assigned after Advise, so a callback arriving between the two
                 // finds a null delegate and is dropped without a call.
                 tempSinkHelper.m_OnIterationDelegate = handler;
