@@ -563,8 +563,8 @@ namespace NorreTra {
                     out int AllowSwitchOrientation);
         
         /// <summary>
-        /// Test-only counterpart of ManualArrangeAddCut: it takes the same position, type and
-        /// thickness but changes nothing.
+        /// Check-only counterpart of ManualArrangeAddCut: it takes the same position, type and
+        /// thickness, reports in AllowAddCut whether the cut may be added, and changes nothing.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(67)]
