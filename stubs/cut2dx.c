@@ -505,13 +505,11 @@ static HRESULT switchCutOrientation(Obj *o, int i, int x, int y, int *allow) {
     if (!IN_LIST(i, o->l.nCuts)) return E_INVALIDARG;
     Layout saved = o->l;
     Cut c = o->l.cuts[i];
-    int a, b, union_, d, e;
+    int a, b, merged, d, e;
     *allow = 0;
-    removeCutByHand(o, i, &a, &b, &union_);
-    if (union_ >= 0) {
-        if (holdsInside(o->l.waste[union_], x, y))
-            addCut(o, x, y, isAcross(c) ? 1 : 0, c.thickness, allow, &a, &b, &d, &e);
-    }
+    removeCutByHand(o, i, &a, &b, &merged);
+    if (merged >= 0 && holdsInside(o->l.waste[merged], x, y))
+        addCut(o, x, y, isAcross(c) ? 1 : 0, c.thickness, allow, &a, &b, &d, &e);
     if (!*allow) o->l = saved;
     return S_OK;
 }
